@@ -8,6 +8,11 @@ using Cylaza.Sysatro.CAS.Core;
 
 public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        LoadVitals();
+    }
+
     private bool LoadVitals()
     {
         var dvVitals = new System.Data.DataTable();
