@@ -167,7 +167,7 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                             if (Tablecol.Rows.Count > 0)
                             {
                                 DataTable mytable;
-                                mytable = Tablecol;
+                                mytable = Tablecol.DefaultView.ToTable(false, selectVitalsValue);
 
                                 if (mytable.Rows.Count > 0)
                                 {
