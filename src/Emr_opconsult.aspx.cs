@@ -65,7 +65,7 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                         }
                         else if (row["DVC_VITALNAME"].ToString() == "OPN_SBP")
                         {
-                            row["Status"] = "SBP,SBP_PANIC_MIN,SBP_PANIC_MAX";
+                            row["Status"] = "SBP,SBP_PANIC_MIN,SBP_PANIC_MAX,DBP,DBP_PANIC_MIN,DBP_PANIC_MAX";
 
                         }
                         else if (row["DVC_VITALNAME"].ToString() == "OPN_DBP")
@@ -151,7 +151,7 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                     gendvVitals = gendvVitals.Select("status is not null").CopyToDataTable();
                     string str = String.Join(",", gendvVitals.AsEnumerable().Select(a => a["status"].ToString()).ToArray());
                     str = str.Trim(',');
-                    string[] selectVitalsValue = str.Split(',');
+                    string[] selectVitalsValue = str.Split(',').Distinct().ToArray();
                     eHospitalSettings = oTr.GetHospitalSettings();
                     dvVitals = new System.Data.DataTable();
                     dvVitals = objBLL1.RetrieveByVisitDateinRightPanel(Request["pt_no"].ToString(), 10, new DateTime());
@@ -206,6 +206,7 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                                         if (mytable.Rows.Count > 0)
                                         {
                                             divVHeading.InnerText = "Vital Signs";
+                                            blnRecordFound = true;
                                             if (mytable.Columns.Contains("TEMPERATURE"))
                                             {
                                                 DT.Clear();
@@ -302,7 +303,7 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                                                     DT = mytable.Select("SBP>0", "ENT_DATE desc").CopyToDataTable();
                                                     if ((!Information.IsDBNull(DT.Rows[0]["SBP"]) && Conversion.Val(DT.Rows[0]["SBP"]) > 0 && Conversion.Val(DT.Rows[0]["SBP_PANIC_MIN"]) > 0 && Conversion.Val(DT.Rows[0]["SBP_PANIC_MAX"]) > 0) | (!Information.IsDBNull(DT.Rows[0]["DBP"]) && Conversion.Val(DT.Rows[0]["DBP"]) > 0 && Conversion.Val(DT.Rows[0]["DBP_PANIC_MIN"]) > 0 && Conversion.Val(DT.Rows[0]["DBP_PANIC_MAX"]) > 0))
                                                     {
-                                                        if ((Conversion.Val(DT.Rows[0]["SBP"]) < Conversion.Val(DT.Rows[0]["SBP_PANIC_MIN"])) | (Conversion.Val(DT.Rows[0]["SBP"]) > Conversion.Val(DT.Rows[0]["SBP_PANIC_MAX"])) | (Conversion.Val(DT.Rows[0]["DBP"]) < Conversion.Val(DT.Rows[0]["DBP_PANIC_MIN"])) | (Conversion.Val(DT.Rows[0]["DBP"]) > Conversion.Val(DT.Rows[0]["DBP_PANIC_MAX"])))
+                                                        if ((Conversion.Val(DT.Rows[0]["SBP_PANIC_MIN"]) > 0 && Conversion.Val(DT.Rows[0]["SBP_PANIC_MAX"]) > 0 && ((Conversion.Val(DT.Rows[0]["SBP"]) < Conversion.Val(DT.Rows[0]["SBP_PANIC_MIN"])) | (Conversion.Val(DT.Rows[0]["SBP"]) > Conversion.Val(DT.Rows[0]["SBP_PANIC_MAX"])))) | (Conversion.Val(DT.Rows[0]["DBP_PANIC_MIN"]) > 0 && Conversion.Val(DT.Rows[0]["DBP_PANIC_MAX"]) > 0 && ((Conversion.Val(DT.Rows[0]["DBP"]) < Conversion.Val(DT.Rows[0]["DBP_PANIC_MIN"])) | (Conversion.Val(DT.Rows[0]["DBP"]) > Conversion.Val(DT.Rows[0]["DBP_PANIC_MAX"])))))
                                                         {
                                                             sbData.Append((Conversion.Val(DT.Rows[0]["SBP"]) != 0 ? "<tr><td colspan='2'> " + objBLL.GetDateString(Convert.ToDateTime(DT.Rows[0]["ENT_DATE"]), "dd/MM/yyyy hh:mm:ss tt") + "</td></tr><tr><td>Blood Pressure</td><td style='color:red'>  <b> " +
                                                         DT.Rows[0]["SBP"] + " / " + DT.Rows[0]["DBP"] + " mm Hg </b></td></tr>" : ""));

@@ -50,6 +50,10 @@ public class VitalsPanelTests
         Assert.Contains("01/12/2026 08:30:00 AM</td></tr><tr><td>Blood Pressure</td><td>  <b> 120 / 80 mm Hg </b>", html);
         Assert.DoesNotContain("36.8", html);
         Assert.DoesNotContain("Weight", html);
+
+        // Blood pressure marked by its systolic value alone still shows both values.
+        Sql("DELETE FROM doctor_vitals_config WHERE dvc_docode = 'DJOB' AND dvc_vitalname = 'OPN_DBP'");
+        Assert.Contains("<td>Blood Pressure</td><td>  <b> 120 / 80 mm Hg </b>", Panel("pt_no=PJOB&VisitDate=14/12/2026&DoCode=DJOB"));
     }
 
     [Fact]
