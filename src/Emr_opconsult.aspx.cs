@@ -19,9 +19,9 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
         DateTime dtVisitDate = default(DateTime);
         var objBLL = new ClassDbFunctions();
         var sbData = new StringBuilder();
-        var oTr = new SettingsBLL();
+        var objSettingsBLL = new SettingsBLL();
         var eHospitalSettings = new HospitalSettingsDto();
-        var objBLL1 = new VitalsBLL();
+        var objVitalsBLL = new VitalsBLL();
 
 
         bool blnRecordFound = false;
@@ -36,18 +36,18 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
 
             string FilterCondition = "";
             string vital = "";
-            string ps = Request["pt_no"];
-            if ((ps.Length > 0))
+            string ptNo = Request["pt_no"];
+            if ((ptNo.Length > 0))
             {
-                var gendvVitals = objBLL1.SelecteVitalsforRightPanel(Request["DoCode"]);
+                var markedVitals = objVitalsBLL.SelecteVitalsforRightPanel(Request["DoCode"]);
                 sbData.Append("<div style='width:100%;'>");
                 sbData.Append("<table style='width:100%;' id='tblVitals' cellspacing='0' cellpadding='0'>");
 
 
-                if (gendvVitals.Rows.Count > 0)
+                if (markedVitals.Rows.Count > 0)
                 {
-                    gendvVitals.Columns.Add("Status", Type.GetType("System.String"));
-                    foreach (System.Data.DataRow row in gendvVitals.Select())
+                    markedVitals.Columns.Add("Status", Type.GetType("System.String"));
+                    foreach (System.Data.DataRow row in markedVitals.Select())
                     {
                         if (row["DVC_VITALNAME"].ToString() == "OPN_TEMPRATURE")
                         {
@@ -145,29 +145,29 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
 
                     }
 
-                    gendvVitals.Columns.Remove("DVC_VITALNAME");
-                    gendvVitals.Rows.Add(new object[] { "ENT_DATE" });
+                    markedVitals.Columns.Remove("DVC_VITALNAME");
+                    markedVitals.Rows.Add(new object[] { "ENT_DATE" });
 
-                    gendvVitals = gendvVitals.Select("status is not null").CopyToDataTable();
-                    string str = String.Join(",", gendvVitals.AsEnumerable().Select(a => a["status"].ToString()).ToArray());
-                    str = str.Trim(',');
-                    string[] selectVitalsValue = str.Split(',').Distinct().ToArray();
-                    eHospitalSettings = oTr.GetHospitalSettings();
+                    markedVitals = markedVitals.Select("status is not null").CopyToDataTable();
+                    string vitalColumns = String.Join(",", markedVitals.AsEnumerable().Select(a => a["status"].ToString()).ToArray());
+                    vitalColumns = vitalColumns.Trim(',');
+                    string[] selectVitalsValue = vitalColumns.Split(',').Distinct().ToArray();
+                    eHospitalSettings = objSettingsBLL.GetHospitalSettings();
                     dvVitals = new System.Data.DataTable();
-                    dvVitals = objBLL1.RetrieveByVisitDateinRightPanel(Request["pt_no"].ToString(), 10, new DateTime());
+                    dvVitals = objVitalsBLL.RetrieveByVisitDateinRightPanel(Request["pt_no"].ToString(), 10, new DateTime());
 
                     if (dvVitals.Rows.Count > 0)
                     {
-                        DataTable Tablecol;
+                        DataTable recordedVitals;
 
                         if (dvVitals.Select("TEMPERATURE<>0 or PULSE<>0 or RESPIRATION<>0 or SBP<>0 or DBP<>0 or WEIGHT<>0 or HEIGHT<>0 or BMI<>0 or HR<>0 or HEADC<>0 or BIRTHWEIGHT<>0 or WAISTC<>0 or HIPC<>0 or MIDARMC<>0 or HEADNECKC<>0 or SPO2<>0 or CRT<>0 or BGLEVEL<>0 or PAINSCORE<>0 or EWS<>0", "ENT_DATE desc").Length > 0)
                         {
-                            Tablecol = dvVitals.Select("TEMPERATURE<>0 or PULSE<>0 or RESPIRATION<>0 or SBP<>0 or DBP<>0 or WEIGHT<>0 or HEIGHT<>0 or BMI<>0 or HR<>0 or HEADC<>0 or BIRTHWEIGHT<>0 or WAISTC<>0 or HIPC<>0 or MIDARMC<>0 or HEADNECKC<>0 or SPO2<>0 or CRT<>0 or BGLEVEL<>0 or PAINSCORE<>0 or EWS<>0 ", "ENT_DATE desc").CopyToDataTable();
+                            recordedVitals = dvVitals.Select("TEMPERATURE<>0 or PULSE<>0 or RESPIRATION<>0 or SBP<>0 or DBP<>0 or WEIGHT<>0 or HEIGHT<>0 or BMI<>0 or HR<>0 or HEADC<>0 or BIRTHWEIGHT<>0 or WAISTC<>0 or HIPC<>0 or MIDARMC<>0 or HEADNECKC<>0 or SPO2<>0 or CRT<>0 or BGLEVEL<>0 or PAINSCORE<>0 or EWS<>0 ", "ENT_DATE desc").CopyToDataTable();
 
-                            if (Tablecol.Rows.Count > 0)
+                            if (recordedVitals.Rows.Count > 0)
                             {
                                 DataTable mytable;
-                                mytable = Tablecol.DefaultView.ToTable(false, selectVitalsValue);
+                                mytable = recordedVitals.DefaultView.ToTable(false, selectVitalsValue);
 
                                 if (mytable.Rows.Count > 0)
                                 {
@@ -192,12 +192,12 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                                         Append(mytable.Columns.Contains("BGLEVEL") ? " or BGLEVEL<>0" : "").
                                         Append(mytable.Columns.Contains("PAINSCORE") ? " or PAINSCORE<>0" : "").
                                         Append(mytable.Columns.Contains("EWS") ? "or EWS<>0" : "").ToString();
-                                    string abc;
+                                    string vitalFilter;
 
                                     if (vital.StartsWith(" or "))
-                                        abc = vital.Substring(4);
+                                        vitalFilter = vital.Substring(4);
                                     else
-                                        abc = vital;
+                                        vitalFilter = vital;
 
                                     if (mytable.Select("", "ENT_DATE desc").Length > 0)
                                     {
@@ -816,8 +816,8 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
         catch (Exception exp)
         {
             var objGenFunction = new GenFunction();
-            string tmpStr = string.Concat(new string[] { "Method : ", (System.Reflection.MethodBase.GetCurrentMethod().Name), " , Exception: ", exp.Message, " Exception Path : ", System.Web.HttpContext.Current.Request.RawUrl });
-            objGenFunction.AddToLogFile(tmpStr, exp, "", "");
+            string logMessage = string.Concat(new string[] { "Method : ", (System.Reflection.MethodBase.GetCurrentMethod().Name), " , Exception: ", exp.Message, " Exception Path : ", System.Web.HttpContext.Current.Request.RawUrl });
+            objGenFunction.AddToLogFile(logMessage, exp, "", "");
             blnRecordFound = false;
         };
         return blnRecordFound;
