@@ -25,8 +25,6 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
 
 
         bool blnRecordFound = false;
-        int intRows = 0;
-        dvVitals = new System.Data.DataTable();
         try
         {
             if (!objBLL.ConvertToDate(Request["VisitDate"], ref dtVisitDate, "dd/MM/yyyy"))
@@ -34,7 +32,6 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                 throw new Exception("Invalid Visit Date");
             }
 
-            string FilterCondition = "";
             string vital = "";
             string ptNo = Request["pt_no"];
             if ((ptNo.Length > 0))
@@ -153,8 +150,7 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                     vitalColumns = vitalColumns.Trim(',');
                     string[] selectVitalsValue = vitalColumns.Split(',').Distinct().ToArray();
                     eHospitalSettings = objSettingsBLL.GetHospitalSettings();
-                    dvVitals = new System.Data.DataTable();
-                    dvVitals = objVitalsBLL.RetrieveByVisitDateinRightPanel(Request["pt_no"].ToString(), 10, new DateTime());
+                    dvVitals = objVitalsBLL.RetrieveByVisitDateinRightPanel(Request["pt_no"], 10, new DateTime());
 
                     if (dvVitals.Rows.Count > 0)
                     {
@@ -810,7 +806,6 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
             }
             sbData.Append("</table>");
             sbData.Append("</div>");
-            divVtlslists.InnerHtml = "";
             divVtlslists.InnerHtml = sbData.ToString();
         }
         catch (Exception exp)
@@ -819,7 +814,7 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
             string logMessage = string.Concat(new string[] { "Method : ", (System.Reflection.MethodBase.GetCurrentMethod().Name), " , Exception: ", exp.Message, " Exception Path : ", System.Web.HttpContext.Current.Request.RawUrl });
             objGenFunction.AddToLogFile(logMessage, exp, "", "");
             blnRecordFound = false;
-        };
+        }
         return blnRecordFound;
     }
 }
