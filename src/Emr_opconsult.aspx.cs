@@ -150,7 +150,7 @@ public partial class EMR_OPConsult : System.Web.UI.Page, System.Web.SessionState
                     vitalColumns = vitalColumns.Trim(',');
                     string[] selectVitalsValue = vitalColumns.Split(',').Distinct().ToArray();
                     eHospitalSettings = objSettingsBLL.GetHospitalSettings();
-                    dvVitals = objVitalsBLL.RetrieveByVisitDateinRightPanel(Request["pt_no"], 10, new DateTime());
+                    dvVitals = objVitalsBLL.RetrieveByVisitDateinRightPanel(ptNo, 10, new DateTime());
 
                     if (dvVitals.Rows.Count > 0)
                     {
